@@ -43,7 +43,9 @@ namespace external_dev_window
                 {
                     // A press that moves no more than 2 pixels on either axis leaves the handle
                     // and the values unchanged.
-                    if (Math.Abs(e.X - this.mouseDownPoint.X) > 2 || Math.Abs(e.Y - this.mouseDownPoint.Y) > 2)
+                    // mouseDownPoint is in bgPanel's coordinates, so compare the pointer there too.
+                    Point point = sender == (object)handlePanel ? new Point(this.handlePanel.Location.X + e.X, this.handlePanel.Location.Y + e.Y) : e.Location;
+                    if (Math.Abs(point.X - this.mouseDownPoint.X) > 2 || Math.Abs(point.Y - this.mouseDownPoint.Y) > 2)
                     {
                         this.mouseInsideThreshold = false;
                     }

@@ -84,8 +84,9 @@ namespace external_dev_window
                 slider.ValueChanged += (sender, e) => raised++;
                 Point start = handle.Location;
 
-                // Presses that move no more than 2 pixels change nothing.
+                // Presses on the box and on the handle that move no more than 2 pixels change nothing.
                 Drag(bg, new Point(5, 5), new Point(7, 7));
+                Drag(handle, new Point(0, 0), new Point(1, 1));
                 Assert.Equal(start, handle.Location);
                 Assert.Equal(0.0f, slider.ValueX);
                 Assert.Equal(50.0f, slider.ValueY);
