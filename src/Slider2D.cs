@@ -30,7 +30,7 @@ namespace external_dev_window
         {
             this.mouseDown = true;
             this.mouseInsideThreshold = true;
-            if (sender == (object)handlePanel)
+            if (sender == handlePanel)
                 this.mouseDownPoint = new Point(this.handlePanel.Location.X + e.Location.X, this.handlePanel.Location.Y + e.Location.Y);
             else
                 this.mouseDownPoint = e.Location;
@@ -44,7 +44,7 @@ namespace external_dev_window
                     // A press that moves no more than 2 pixels on either axis leaves the handle
                     // and the values unchanged.
                     // mouseDownPoint is in bgPanel's coordinates, so compare the pointer there too.
-                    Point point = sender == (object)handlePanel ? new Point(this.handlePanel.Location.X + e.X, this.handlePanel.Location.Y + e.Y) : e.Location;
+                    Point point = sender == handlePanel ? new Point(this.handlePanel.Location.X + e.X, this.handlePanel.Location.Y + e.Y) : e.Location;
                     if (Math.Abs(point.X - this.mouseDownPoint.X) > 2 || Math.Abs(point.Y - this.mouseDownPoint.Y) > 2)
                     {
                         this.mouseInsideThreshold = false;
@@ -54,7 +54,7 @@ namespace external_dev_window
                 if (!this.mouseInsideThreshold)
                 {
                     Point location;
-                    if (sender == (object)handlePanel) // e.Location is relative to bgPanel or handlePanel, depending on who sent us this event.
+                    if (sender == handlePanel) // e.Location is relative to bgPanel or handlePanel, depending on who sent us this event.
                         location = new Point(this.handlePanel.Location.X + e.Location.X - this.handlePanel.Width / 2, this.handlePanel.Location.Y + e.Location.Y - this.handlePanel.Height / 2);
                     else
                         location = new Point(e.Location.X - this.handlePanel.Width / 2, e.Location.Y - this.handlePanel.Height / 2);
@@ -76,7 +76,7 @@ namespace external_dev_window
         {
             this.mouseDown = false;
 
-            if (sender == (object)handlePanel)
+            if (sender == handlePanel)
                 this.mouseDownPoint = new Point(this.handlePanel.Location.X + e.Location.X, this.handlePanel.Location.Y + e.Location.Y);
             else
             this.mouseDownPoint = e.Location;
@@ -119,15 +119,15 @@ namespace external_dev_window
 
             // The handle's centre relative to the box: a handle at X 60, width 8, in a 128-wide
             // box gives (60 + 4) / 128 = 0.5.
-            float a = (float)(handlePanel.Location.X + handlePanel.Width / 2) / (float)bgPanel.Width;
+            float a = (float)(handlePanel.Location.X + handlePanel.Width / 2) / bgPanel.Width;
             if (a < 0.0f) a = 0.0f;
             if (a > 1.0f) a = 1.0f;
-            ValueX = (float)this.MinValueX + a * (float)(this.MaxValueX - this.MinValueX);
+            ValueX = this.MinValueX + a * (this.MaxValueX - this.MinValueX);
 
-            float b = (float)(handlePanel.Location.Y + handlePanel.Height / 2) / (float)bgPanel.Height;
+            float b = (float)(handlePanel.Location.Y + handlePanel.Height / 2) / bgPanel.Height;
             if (b < 0.0f) b = 0.0f;
             if (b > 1.0f) b = 1.0f;
-            ValueY = (float)this.MinValueY + b * (float)(this.MaxValueY - this.MinValueY);
+            ValueY = this.MinValueY + b * (this.MaxValueY - this.MinValueY);
             this.insideUserHandleSet = false;
 
             // Exact comparison, so the event fires only when a value really changed.
