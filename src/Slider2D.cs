@@ -119,15 +119,15 @@ namespace external_dev_window
 
             // The handle's centre relative to the box: a handle at X 60, width 8, in a 128-wide
             // box gives (60 + 4) / 128 = 0.5.
-            float a = (float)(handlePanel.Location.X + handlePanel.Width / 2) / bgPanel.Width;
-            if (a < 0.0f) a = 0.0f;
-            if (a > 1.0f) a = 1.0f;
-            ValueX = this.MinValueX + a * (this.MaxValueX - this.MinValueX);
+            float factorX = (float)(handlePanel.Location.X + handlePanel.Width / 2) / bgPanel.Width;
+            if (factorX < 0.0f) factorX = 0.0f;
+            if (factorX > 1.0f) factorX = 1.0f;
+            ValueX = this.MinValueX + factorX * (this.MaxValueX - this.MinValueX);
 
-            float b = (float)(handlePanel.Location.Y + handlePanel.Height / 2) / bgPanel.Height;
-            if (b < 0.0f) b = 0.0f;
-            if (b > 1.0f) b = 1.0f;
-            ValueY = this.MinValueY + b * (this.MaxValueY - this.MinValueY);
+            float factorY = (float)(handlePanel.Location.Y + handlePanel.Height / 2) / bgPanel.Height;
+            if (factorY < 0.0f) factorY = 0.0f;
+            if (factorY > 1.0f) factorY = 1.0f;
+            ValueY = this.MinValueY + factorY * (this.MaxValueY - this.MinValueY);
             this.insideUserHandleSet = false;
 
             // Exact comparison, so the event fires only when a value really changed.
